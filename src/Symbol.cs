@@ -40,8 +40,8 @@ namespace Belvorix.CodeAnalysis
         public override int GetHashCode()
         {
             // Ordinal string hash, consistent with reference equality since equal interned names
-            // are one instance.
-            return Name.GetHashCode();
+            // are one instance; a default Symbol's null Name hashes to 0.
+            return Name?.GetHashCode() ?? 0;
         }
     }
 }

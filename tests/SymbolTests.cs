@@ -28,6 +28,7 @@ public class SymbolTests
         Assert.True(default(Symbol) == default(Symbol));
         Assert.True(default(Symbol) != Symbol.Missing);
         Assert.False(Symbol.Missing.Equals(default(Symbol)));
+        Assert.Contains(default(Symbol), new HashSet<Symbol> { default, Symbol.Missing });
     }
 
     [Theory]
